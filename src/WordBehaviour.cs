@@ -1,0 +1,6 @@
+/// <summary>
+/// Empty subclass so the abstract word base can be attached.
+/// </summary>
+public class WordBehaviour : WordAbstractBehaviour
+{  
+}
