@@ -113,7 +113,7 @@ public class ARTrackableEventHandler : DefaultTrackableEventHandler
    	  should_return_cam = true;
 
       // Every loss starts a new TrackingLost sequence.
-      StartCoroutine(TrackingLost());
+      StartCoroutine("TrackingLost");
 
       foreach (ITrackableListener listener in listeners)
       {

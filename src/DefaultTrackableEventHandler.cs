@@ -183,6 +183,7 @@ public class DefaultTrackableEventHandler : MonoBehaviour, ITrackableEventHandle
     firstTime = true;
     displayCountdown = false;
     showHead = false;
+    tracking_found = true;
   }
  
  

@@ -57,8 +57,11 @@ public class DetectTouchMovement : MonoBehaviour
 										pinchDistance = pinchDistanceDelta = 0;
 								}
 
-								// turnAngleDelta was zeroed above and is never computed here, so
-								// this branch always ends with both turn values at 0.
+								// ... and the change in the angle of the line between them
+								turnAngle = Angle (touchZero.position, touchOne.position);
+								float prevTurn = Angle (touchZero.position - touchZero.deltaPosition, touchOne.position - touchOne.deltaPosition);
+								turnAngleDelta = Mathf.DeltaAngle (prevTurn, turnAngle);
+
 								if(Mathf.Abs(turnAngleDelta) > minTurnAngle)
 								{
 										turnAngleDelta *= pinchTurnRatio;

@@ -1,12 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Both callbacks are empty, so attaching this has no effect on frame rate.
+/// Sets the frame rate that the scripts' timing assumes, 60 frames a second.
 /// </summary>
 public class TargetFrameRate : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		Application.targetFrameRate = 60;
 	}
 	
 	// Update is called once per frame
