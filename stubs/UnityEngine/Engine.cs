@@ -258,15 +258,15 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; private set; }
-        public static int height { get; private set; }
+        public static int width { get; private set; } = 2048;
+        public static int height { get; private set; } = 1536;
         public static ScreenOrientation orientation { get; set; }
         public static void SetResolution(int width, int height, bool fullscreen) { Screen.width = width; Screen.height = height; }
     }
 
     public static class Application
     {
-        public static int targetFrameRate { get; set; }
+        public static int targetFrameRate { get; set; } = -1;
         public static string persistentDataPath { get { return Path.Combine(Directory.GetCurrentDirectory(), "PersistentData"); } }
 
         /// <summary>No scene files exist: prints the name and unloads the scene at the end of the frame.</summary>

@@ -14,7 +14,7 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public float distance;
+        internal float distance;
     }
 
     public class Camera : Behaviour
