@@ -13,7 +13,7 @@ public class ButtonTests : PlayerTest
     public void TappingASceneButtonLoadsItsScene(string member, string texture)
     {
         string component = member.Split(' ')[0];
-        Run("new B\nadd B " + component + "\nset B " + member + " Brain\nset B ScenesManager texture Icon\nframe");
+        Run("new B\nadd B " + component + "\nset B " + member + " Brain\n" + (component == "ScenesManager" ? "set B ScenesManager texture Icon\n" : "") + "frame");
         Tap(texture);
         Assert.Contains("LoadLevel Brain", output);
         Assert.Empty(UnityEngine.Engine.Objects);
