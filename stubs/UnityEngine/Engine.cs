@@ -82,10 +82,7 @@ namespace UnityEngine
             RaycastHit hit;
             if (Input.GetMouseButtonDown(0) && Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
             {
-                foreach (MonoBehaviour b in hit.collider.gameObject.components.OfType<MonoBehaviour>().ToArray())
-                {
-                    if (b.started && Receives(b)) Send(b, "OnMouseDown");
-                }
+                Each("OnMouseDown", hit.collider.gameObject.components.OfType<MonoBehaviour>());
             }
             Each("Update");
             foreach (Coroutine c in coroutines.ToArray())
@@ -138,9 +135,11 @@ namespace UnityEngine
 
         static bool Receives(MonoBehaviour b) { return b && b.enabled && b.gameObject.activeInHierarchy; }
 
-        static void Each(string message)
+        static void Each(string message) { Each(message, behaviours); }
+
+        static void Each(string message, IEnumerable<MonoBehaviour> among)
         {
-            foreach (MonoBehaviour b in behaviours.ToArray())
+            foreach (MonoBehaviour b in among.ToArray())
             {
                 if (b.started && Receives(b)) Send(b, message);
             }
@@ -149,13 +148,16 @@ namespace UnityEngine
         /// <summary>Among private and public methods of the class and its bases; the most derived wins.</summary>
         internal static MethodInfo FindMethod(Type type, string name)
         {
-            for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            MethodInfo found;
+            if (methods.TryGetValue((type, name), out found)) return found;
+            for (Type t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
             {
-                MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name);
-                if (m != null) return m;
+                found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name);
             }
-            return null;
+            return methods[(type, name)] = found;
         }
+
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         /// <summary>As the engine does, an exception in a script is printed and the frame goes on.</summary>
         internal static void Send(MonoBehaviour b, string message)
