@@ -144,7 +144,7 @@ public class ARTrackableEventHandler : DefaultTrackableEventHandler
 
    /// <summary>
    /// After half a second, stops the eyes following, sets them to a fixed pose and turns on spin
-   /// and touch control.
+   /// and touch control in place of HeadRotation.
    /// </summary>
    IEnumerator TrackingLost()
    {
@@ -174,7 +174,7 @@ public class ARTrackableEventHandler : DefaultTrackableEventHandler
       DetectTouchMovement detTouchScript = HeadAR.GetComponent<DetectTouchMovement>();
       detTouchScript.enabled = true;
       
-      DegreeRotation.GetComponent<HeadRotation>().enabled = true;
+      headRotateScript.enabled = false;
    }
 
    IEnumerator Wait(float sec)

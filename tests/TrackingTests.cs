@@ -16,19 +16,20 @@ frame";
 new ImageTarget
 add ImageTarget ImageTargetBehaviour
 add ImageTarget ARTrackableEventHandler
-new Head ImageTarget cube
-add Head RotateBehaviour
-add Head DetectTouch
-add Head DetectTouchMovement
-set Head DetectTouchMovement HeadObject Head
-set Head DetectTouchMovement HeadTransform Head
+new headAR ImageTarget cube
+add headAR RotateBehaviour
+add headAR DetectTouch
+add headAR DetectTouchMovement
+set headAR DetectTouchMovement HeadObject headAR
+set headAR DetectTouchMovement HeadTransform headAR
 new EyeL
 add EyeL LookAtARBehaviour
 new EyeR
 add EyeR LookAtARBehaviour
+new EyesTargetContainer
 new Degree
 add Degree HeadRotation
-set ImageTarget ARTrackableEventHandler HeadAR Head
+set ImageTarget ARTrackableEventHandler HeadAR headAR
 set ImageTarget ARTrackableEventHandler EyesARLeft EyeL
 set ImageTarget ARTrackableEventHandler EyesARRight EyeR
 set ImageTarget ARTrackableEventHandler DegreeRotation Degree
@@ -74,22 +75,26 @@ frame";
         Run(HeadAR);
         Handler.registerListener(this);
         Run("track ImageTarget TRACKED");
-        Assert.Equal("0,180,0", Get("Head", "Transform", "eulerAngles"));
+        Assert.Equal("0,180,0", Get("headAR", "Transform", "eulerAngles"));
         Assert.Equal("true", Get("EyeL", "LookAtARBehaviour", "enabled"));
-        Assert.Equal("false", Get("Head", "RotateBehaviour", "enabled"));
-        Assert.Equal("false", Get("Head", "DetectTouch", "enabled"));
-        Assert.Equal("false", Get("Head", "DetectTouchMovement", "enabled"));
+        Assert.Equal("false", Get("headAR", "RotateBehaviour", "enabled"));
+        Assert.Equal("false", Get("headAR", "DetectTouch", "enabled"));
+        Assert.Equal("false", Get("headAR", "DetectTouchMovement", "enabled"));
         Assert.Equal("true", Get("Degree", "HeadRotation", "enabled"));
         Run("set Cam Transform position 4,5,6\nset Cam Transform rotation 0,90,0\ntrack ImageTarget NOT_FOUND\nwait 0.4");
-        Assert.Equal("false", Get("Head", "RotateBehaviour", "enabled"));
+        Assert.Equal("false", Get("headAR", "RotateBehaviour", "enabled"));
         Run("wait 0.2");
         Assert.Equal("false", Get("EyeL", "LookAtARBehaviour", "enabled"));
         Assert.Equal("false", Get("EyeR", "LookAtARBehaviour", "enabled"));
         Near("270,180,0", Get("EyeR", "Transform", "eulerAngles"));
-        Assert.Equal("true", Get("Head", "RotateBehaviour", "enabled"));
-        Assert.Equal("true", Get("Head", "DetectTouch", "enabled"));
-        Assert.Equal("true", Get("Head", "DetectTouchMovement", "enabled"));
-        Run("wait 3");
+        Assert.Equal("true", Get("headAR", "RotateBehaviour", "enabled"));
+        Assert.Equal("true", Get("headAR", "DetectTouch", "enabled"));
+        Assert.Equal("true", Get("headAR", "DetectTouchMovement", "enabled"));
+        Assert.Equal("false", Get("Degree", "HeadRotation", "enabled"));
+        float y = float.Parse(Get("headAR", "Transform", "eulerAngles").Split(',')[1]);
+        Run("wait 1");
+        Near("0," + (y + 20) + ",0", Get("headAR", "Transform", "eulerAngles"));
+        Run("wait 2");
         Near("0,0,-10", Get("Cam", "Transform", "position"));
         Near("0,0,0", Get("Cam", "Transform", "eulerAngles"));
         Assert.Equal(new[] { "found ImageTarget", "lost" }, heard);
@@ -100,8 +105,8 @@ frame";
     {
         Run(HeadAR + "\ntrack ImageTarget TRACKED\ntrack ImageTarget NOT_FOUND\nwait 0.2\ntrack ImageTarget TRACKED\nwait 1");
         Assert.Equal("true", Get("EyeL", "LookAtARBehaviour", "enabled"));
-        Assert.Equal("false", Get("Head", "RotateBehaviour", "enabled"));
-        Assert.Equal("false", Get("Head", "DetectTouch", "enabled"));
+        Assert.Equal("false", Get("headAR", "RotateBehaviour", "enabled"));
+        Assert.Equal("false", Get("headAR", "DetectTouch", "enabled"));
     }
 
     [Fact]
