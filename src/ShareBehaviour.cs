@@ -59,14 +59,14 @@ public class ShareBehaviour : MonoBehaviour {
 			StartCoroutine(ScreenshotManager.Save("MyScreenshot", "Brain App", true));
 			// Stop the countdown, since the user might not get back in time to recognise the image
 			DefaultTrackableEventHandler.displayCountdown = false;
+			// Each press keeps the box for its full 3.5 s.
+			StopCoroutine("Close");
+			StartCoroutine("Close");
 		}
 
 		if (showGallery) 
 		{
 			GUI.Box(btn_rect_Gallery, btn_tex_Gallery, btn_style);
-			// This starts again on every OnGUI pass while shown, so several Close coroutines run.
-			// The first to finish hides the box after 3.5 s.
-			StartCoroutine("Close");
 		}
 	}
 }

@@ -80,6 +80,12 @@ public class ButtonTests : PlayerTest
         Assert.Equal(new[] { "ScreenshotSaved" }, Drawn("Box"));
         Run("wait 0.1");
         Assert.Empty(Drawn("Box"));
+        Run("wait 1.5");
+        Tap("Share");
+        Run("wait 3");
+        Assert.Equal(new[] { "ScreenshotSaved" }, Drawn("Box"));
+        Run("wait 0.6");
+        Assert.Empty(Drawn("Box"));
     }
 
     [Fact]
