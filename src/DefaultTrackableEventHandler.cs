@@ -181,6 +181,7 @@ public class DefaultTrackableEventHandler : MonoBehaviour, ITrackableEventHandle
     Debug.Log("Trackable " + mTrackableBehaviour.TrackableName + " found");
     // Once the target has been found, later losses no longer start the countdown.
     firstTime = true;
+    StopCoroutine("Countdown");
     displayCountdown = false;
     showHead = false;
     tracking_found = true;
@@ -213,7 +214,8 @@ public class DefaultTrackableEventHandler : MonoBehaviour, ITrackableEventHandle
     if(!firstTime)
     {
     	displayCountdown = true;
-    	// Started by name, so only a string StopCoroutine can end it.
+    	// Started by name, so a string StopCoroutine ends it: a find, or the next loss that restarts it.
+    	StopCoroutine("Countdown");
     	StartCoroutine("Countdown");
     }
 

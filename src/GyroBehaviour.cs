@@ -59,9 +59,10 @@ public class GyroBehaviour : MonoBehaviour {
 
 	}
 	
+	// The gyro's attitude is right-handed; flipping z and w gives the same turn in Unity's left-handed space.
 	private static Quaternion ConvertRotation(Quaternion q)
 	{
-		return new Quaternion(q.x, q.y, q.z, q.w);
+		return new Quaternion(q.x, q.y, -q.z, -q.w);
 	}
 	
 	private Quaternion GetRotFix()

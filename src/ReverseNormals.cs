@@ -28,7 +28,9 @@ public class ReverseNormals : MonoBehaviour {
 				mesh.SetTriangles(triangles, m);
 			}
 		}
-		// The collider takes the flipped mesh so it matches what is drawn.
-		GetComponent<MeshCollider>().sharedMesh = filter.mesh;
+		// A mesh collider, where there is one, takes the flipped mesh so it matches what is drawn.
+		MeshCollider meshCollider = GetComponent<MeshCollider>();
+		if (meshCollider != null)
+			meshCollider.sharedMesh = filter.mesh;
 	}
 }

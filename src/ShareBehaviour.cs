@@ -38,6 +38,12 @@ public class ShareBehaviour : MonoBehaviour {
 		btn_style.stretchHeight = true;
 	}
 
+	// The event is static, so a destroyed button must leave it.
+	void OnDestroy()
+	{
+		ScreenshotManager.ScreenshotFinishedSaving -= ScreenshotSaved;
+	}
+
 	void ScreenshotSaved()
 	{
 		savedScreenshot = true;

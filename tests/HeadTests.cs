@@ -86,8 +86,11 @@ frame";
         Assert.Equal("GyroCamParent", Get("Cam", "Transform", "parent"));
         Assert.Equal("GyroCamGrandParent", Get("GyroCamParent", "Transform", "parent"));
         Assert.Equal("true", Get("Cam", "Camera", "enabled"));
+        // The device turns left about its upright axis, then tips its back camera up: the camera does the same.
         Run("wait 1");
-        Near("0,90,0", Get("Cam", "Transform", "eulerAngles"));
+        Near("0,270,0", Get("Cam", "Transform", "eulerAngles"));
+        Run("gyro 0.258819 0 0 0.9659258\nwait 1");
+        Near("330,0,0", Get("Cam", "Transform", "eulerAngles"));
     }
 
     [Fact]

@@ -127,6 +127,7 @@ namespace UnityEngine
         {
             foreach (Transform child in o.transform.children.ToArray()) Remove(child.gameObject);
             if (o.transform.parent != null) o.transform.parent.children.Remove(o.transform);
+            foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().ToArray()) if (b.started) Send(b, "OnDestroy");
             foreach (Component c in o.components) c.destroyed = true;
             o.destroyed = true;
             objects.Remove(o);
