@@ -18,7 +18,7 @@ public class GyroBehaviour : MonoBehaviour {
 	{
 		// Captures the original parent before reparenting, so the new grandparent can be attached
 		// where the camera used to sit.
-		Transform transform = this.transform.parent;
+		Transform originalParent = this.transform.parent;
 		
 		GameObject cameraParent = new GameObject("GyroCamParent");
 		cameraParent.transform.position = this.transform.position;
@@ -28,7 +28,7 @@ public class GyroBehaviour : MonoBehaviour {
 		GameObject cameraGrandParent = new GameObject("GyroCamGrandParent");
 		cameraGrandParent.transform.position = this.transform.position;
 		cameraParent.transform.parent = cameraGrandParent.transform;
-		cameraGrandParent.transform.parent = transform;
+		cameraGrandParent.transform.parent = originalParent;
 		
 		//Activar el giroscopio
 		gyroBool = true;

@@ -15,10 +15,10 @@ public class TurnOffWordBehaviour : MonoBehaviour
       Destroy(childMeshRenderer);
 
       // The "Text" child is optional. When it is missing, nothing more is removed.
-      Transform enableTimText = transform.FindChild("Text");
-      if (enableTimText != null)
+      Transform textChild = transform.FindChild("Text");
+      if (textChild != null)
       {
-        Destroy(enableTimText.gameObject);
+        Destroy(textChild.gameObject);
       }
     }
   }
