@@ -19,27 +19,21 @@ public class InfoManager : MonoBehaviour, IToggleEventHandler {
 		
 		// Move to determine its position on screen
 		float yTopMargin;
-		int midColumnX;
-		int midRowY;
 		
 		yTopMargin = TableLayout.SmallTogglePanelSize.y + 20f;
-		// midColumnX and midRowY are computed but the rect below uses neither.
-		midColumnX = TableLayout.ColumnWidth/2 - (int)TableLayout.NormalTogglePanelSize.x/2;
-		midRowY = TableLayout.ColumnHeight/2 - (int)TableLayout.NormalTogglePanelSize.y/2;
 		
 		//movement code for debug button
-		float buttonP1;
-		buttonP1 = TableLayout.SmallTogglePanelSize.x + 20f;
+		float btnW;
+		btnW = TableLayout.SmallTogglePanelSize.x + 20f;
 		
 		// Sits seven padded small-button widths from the left and one padded small-button height
 		// above the bottom edge.
-		toggle.rect = new Rect(buttonP1 * 7, Screen.height - yTopMargin, TableLayout.NormalTogglePanelSize.x, TableLayout.NormalTogglePanelSize.y);
+		toggle.rect = new Rect(btnW * 7, Screen.height - yTopMargin, TableLayout.NormalTogglePanelSize.x, TableLayout.NormalTogglePanelSize.y);
 		
-		float height = (float) Screen.height;
 		Vector3 pos = toggle.gameObject.transform.position;
 		Debug.Log ("pos = "  + pos);
 		// Scales y by screen height against a 1536px reference; at 768px tall, y is halved.
-		pos.y *= height / 1536f;
+		pos.y *= Screen.height / 1536f;
 		toggle.gameObject.transform.position = pos;
 		Debug.Log ("after pos = "  + pos);
 	}
