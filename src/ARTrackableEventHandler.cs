@@ -81,9 +81,8 @@ public class ARTrackableEventHandler : DefaultTrackableEventHandler
       HeadRotation headRotateScript = DegreeRotation.GetComponent<HeadRotation>();
       headRotateScript.enabled = true;
 
-      DetectTouchMovement detScriptMove = HeadAR.GetComponent<DetectTouchMovement>();
       // Sets hasPinched on DetectTouchMovement each time the target is found.
-      detScriptMove.hasPinched = true;
+      detTouchScript.hasPinched = true;
 	  
 	  tracking = true;
 
@@ -160,8 +159,6 @@ public class ARTrackableEventHandler : DefaultTrackableEventHandler
 
       HeadRotation headRotateScript = DegreeRotation.GetComponent<HeadRotation>();
 
-      EyesARLeft.transform.rotation = Quaternion.Euler(270.0f, 0.0f, 180.0f);
-      EyesARRight.transform.rotation = Quaternion.Euler(270.0f, 0.0f, 180.0f);
       EyesARLeft.transform.rotation = Quaternion.Euler(270.0f, 0.0f, 180.0f);
       EyesARRight.transform.rotation = Quaternion.Euler(270.0f, 0.0f, 180.0f);
 

@@ -55,7 +55,7 @@ public class LabelBehaviour : MonoBehaviour
 		Vector3 pos = label_text.transform.position;
 		// Integer division: 2048 / h truncates, so at h = 1536 the factor is 1 and the offset is
 		// 0.006; above 2048 it becomes 0.
-		pos.y -= (0.006f) * (kScreenWidth / h);
+		pos.y -= 0.006f * (kScreenWidth / h);
     	label_text.transform.position = pos;
 			
 		GUIText titleGUI = (GUIText)label_title.GetComponent(typeof(GUIText));

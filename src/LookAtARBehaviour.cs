@@ -36,7 +36,7 @@ public class LookAtARBehaviour : MonoBehaviour {
 					rotation *= Quaternion.AngleAxis(180, Vector3.forward);
 				}
 				// Damping
-				rotation = (Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping));
+				rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);
 				transform.rotation = rotation;
 			}
 			else

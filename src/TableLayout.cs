@@ -22,8 +22,8 @@ public class TableLayout {
 		
 		column_width = column_height = Screen.width / kColumnCount;
 		
-		normal_toggle_panel_size = new Vector2((float)(column_width - 6), (float)(column_height - 6));
-		small_toggle_panel_size = new Vector2((float)(column_width - 18), (float)(column_height - 18));
+		normal_toggle_panel_size = new Vector2(column_width - 6, column_height - 6);
+		small_toggle_panel_size = new Vector2(column_width - 18, column_height - 18);
 		bottom_row_cy = Screen.height - column_height + column_height/2;
 	}
 	

@@ -79,10 +79,10 @@ public class ToggleHeadSystemsPanel : MonoBehaviour, IToggleEventHandler {
 		GameObject skeleton = GameObject.Find ("Male Skeleton");
 		// The skeleton and brain open/close buttons are added right after their own layer button
 		// so each sits next to it.
-		ToggleButtonPanel skeleton_panel = addToggleTarget(skeleton, "Skeleton", "ASkeletonA", "CSkeletonA");
+		addToggleTarget(skeleton, "Skeleton", "ASkeletonA", "CSkeletonA");
 		addToggleAnimation(GameObject.Find ("Male Skeleton"), "Open/Close", "ASkeletonB", "CSkeletonB", "SkullOpen", "SkullClose");
 		GameObject brain = GameObject.Find ("Male Nervous system");
-		ToggleButtonPanel brain_panel = addToggleTarget(brain, "Brain", "BrainFixA", "BrainFixC");
+		addToggleTarget(brain, "Brain", "BrainFixA", "BrainFixC");
 
 		addToggleAnimation(GameObject.Find ("Male Nervous system"), "Open/Close", "BrainOpenA", "BrainOpenB", "BrainOpen", "BrainClose");
 	}
